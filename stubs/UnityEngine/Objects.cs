@@ -33,14 +33,13 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             foreach (var c in source.components.Where(c => !(c is Transform)))
             {
-                var clone = (Component)c.MemberwiseCloneComponent();
+                var clone = (Component)c.MemberwiseClone();
                 clone.gameObject = copy;
                 copy.components.Add(clone);
             }
             Engine.Wake(copy);
             return copy;
         }
-        internal object MemberwiseCloneComponent() => MemberwiseClone();
     }
 
     public class GameObject : Object
