@@ -131,8 +131,7 @@ namespace UnityEngine
 
     public class Animation : Component
     {
-        public string playing;
-        public bool Play(string animationName) { playing = animationName; return true; }
+        public bool Play(string animationName) => true;
     }
 
     public class Rigidbody : Component { }
