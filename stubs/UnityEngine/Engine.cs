@@ -60,7 +60,7 @@ namespace UnityEngine
                 if (coroutines.Contains(r) && r.frame < frame && now >= r.resumeAt && !Advance(r)) coroutines.Remove(r);
             Draws.Clear();
             GUI.clickUsed = false;
-            foreach (var b in Live<MonoBehaviour>().ToList()) Call(b, "OnGUI", null);
+            foreach (var b in behaviours.Where(b => !b.destroyed)) Call(b, "OnGUI", null);
             foreach (var d in destroys.Where(d => d.at <= now).ToList()) { destroys.Remove(d); Remove(d.obj); }
             LoadPending();
             Engine.click = null; Input.frameTouches = new Touch[0]; Input.frameKey = null;
@@ -112,7 +112,7 @@ namespace UnityEngine
             if (obj is GameObject g)
             {
                 Mark(g);
-                g.transform.Detach();
+                g.transform.parent = null;
                 objects.RemoveAll(o => o.destroyed);
             }
             else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }

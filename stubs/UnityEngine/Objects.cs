@@ -108,7 +108,6 @@ namespace UnityEngine
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
-        internal void Detach() => parentTransform?.children.Remove(this);
         internal IEnumerable<Transform> Children => children.ToList();
     }
 
