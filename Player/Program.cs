@@ -98,6 +98,7 @@ public static class Program
         Add<GunHanddle>(player);
         Add<Camera>(player);
         Add<AudioSource>(player);
+        Add<SphereCollider>(player).radius = 1;
         input.btn_GUITexture = Add<GUITexture>(player);
         input.btn_GUITexture.pixelInset = new Rect(820, 580, 160, 160);
         Add<EnemyCounter>(Obj("EnemyCounter", Vector3.zero));

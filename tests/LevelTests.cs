@@ -12,7 +12,7 @@ public class LevelTests
     public void HudShowsHealthEnemiesAndTheNextHint()
     {
         string hud = Play.Start(Play.ToGame + "\nwait 0.1\nlook");
-        Assert.Contains("texture health_Bar [8 78 198x40]", hud);
+        Assert.Contains("texture health_Bar [8 78 200x40]", hud);
         Assert.Contains("label enemiesStyle \"Enemy:0/2\"", hud);
         Assert.Contains("button handMark", hud);
         PlayerPrefs.SetInt("Aim", 1);
@@ -95,8 +95,18 @@ public class LevelTests
         Assert.Contains("texture bgMissionComplete", done);
         Assert.DoesNotContain("Next Mission UnLocked", done);
         Assert.Equal(1, PlayerPrefs.GetInt("Level_1_2"));
+        Assert.Contains("scene Game", Play.Then("click 350 450"));
+        Assert.Equal(1, PlayerPrefs.GetInt("SelectLevel"));
+        Play.Then(ClearLevel);
         Assert.Contains("scene Game", Play.Then("click 515 450"));
         Assert.Equal(2, PlayerPrefs.GetInt("SelectLevel"));
+
+        // Level 7 leads on to the last level.
+        Play.Start("");
+        PlayerPrefs.SetInt("Level_1_7", 1);
+        Assert.Contains("button nextButton", Play.Then(Play.ToLevels + "\nclick 705 504\n" + ClearLevel + "\nlook"));
+        Assert.Contains("scene Game", Play.Then("click 515 450"));
+        Assert.Equal(8, PlayerPrefs.GetInt("SelectLevel"));
 
         Play.Start("");
         PlayerPrefs.SetInt("Level_1_4", 1);
@@ -116,10 +126,13 @@ public class WorldTests
     [Fact]
     public void MarinesDropFacingThePlayerAndFireWithinRange()
     {
+        // Both fire at once while still facing away: the shots miss.
         Play.Start(Play.ToGame + "\nwait 1");
-        Assert.Equal(198, FPSInputController.health);
-        Assert.NotNull(Play.Find("Blood(Clone)"));
+        Assert.Equal(200, FPSInputController.health);
+        Assert.Null(Play.Find("Blood(Clone)"));
         Play.Then("wait 7");
+        Assert.True(FPSInputController.health < 200);
+        Assert.NotNull(Play.Find("Blood(Clone)"));
         var marine = Play.Find("Marine 1");
         Assert.True(Near(marine, 0, 0.5f, 20));
         Assert.Null(marine.GetComponent<Rigidbody>());
@@ -130,14 +143,17 @@ public class WorldTests
         Play.Start(Play.ToGame);
         Play.Find("Marine 1 landing point").transform.position = new Vector3(0, 0.5f, 100);
         Play.Find("Marine 2 landing point").transform.position = new Vector3(100, 0.5f, 0);
-        Play.Then("wait 1");
+        Play.Then("wait 8");
         Assert.Equal(200, FPSInputController.health);
     }
 
     [Fact]
     public void MenuMarinesDropWithoutBlood()
     {
-        Play.Start("wait 8");
+        Play.Start("");
+        FPSInputController.health = 200;
+        Play.Then("wait 8");
+        Assert.Equal(200, FPSInputController.health);
         var marine = Play.Find("Marine 1");
         Assert.True(Near(marine, -5, 0.5f, 25));
         Assert.Null(marine.GetComponent<Rigidbody>());
@@ -200,9 +216,9 @@ public class WorldTests
     [Fact]
     public void DestroyTimeRemovesTheBlood()
     {
-        Play.Start(Play.ToGame + "\nwait 0.1");
-        Assert.Equal(2, Engine.Objects.Count(g => g.name == "Blood(Clone)"));
+        Play.Start(Play.ToGame + "\nwait 8");
+        var blood = Play.Find("Blood(Clone)");
         Play.Then("wait 1");
-        Assert.Null(Play.Find("Blood(Clone)"));
+        Assert.DoesNotContain(blood, Engine.Objects);
     }
 }

@@ -333,9 +333,10 @@ void Start()
 				{
 					Time.timeScale = 1;
 					MissionCongratesDistory();
+					PlayerPrefs.SetInt("SelectLevel", PlayerPrefs.GetInt("SelectLevel") - 1);
 					Application.LoadLevel(Application.loadedLevel);
 				}
-				if(PlayerPrefs.GetInt("SelectLevel") < 8 ){
+				if(PlayerPrefs.GetInt("SelectLevel") <= 8 ){
 					if(GUI.Button(new Rect(465, 400, 100, 100), string.Empty, nextButton))
 					{
 						Time.timeScale = 1;
@@ -429,7 +430,8 @@ void Start()
 		yield return new WaitForSeconds(0.3f);
 		PlayerPrefs.SetInt("GameOverAd",1);
 		Debug.Log("adsssssssddddd over");
-		Time.timeScale = 0;
+		if(game_pause)
+			Time.timeScale = 0;
 	}
 	
 	void Load_NextLevel ()

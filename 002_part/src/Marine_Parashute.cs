@@ -85,19 +85,21 @@ public class Marine_Parashute : MonoBehaviour
     {
         if (!IsFiring && Time.time > nextFire)
         {
-            // Each shot costs the player 1 health, at most once every currentFire (1.2) seconds.
-            // The raycast result does not change the damage.
+            // A shot whose ray hits the player costs 1 health, at most once every currentFire (1.2)
+            // seconds.
             nextFire = Time.time + currentFire;
             Vector3 fwd = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
 
             if (Physics.Raycast(fwd, this.gameObject.transform.forward, out hit, Mathf.Infinity))
             {
-                if (hit.transform.tag == "Player") { }
+                if (hit.transform.tag == "Player")
+                {
+                    // The blood object always spawns at world point (0.5, 0.5, 0), not at the hit point.
+                    Instantiate(blood, new Vector3(0.5f, 0.5f, 0.0f), Quaternion.identity);
+                    FPSInputController.health -= 1;
+                }
             }
-            // The blood object always spawns at world point (0.5, 0.5, 0), not at the hit point.
-            Instantiate(blood, new Vector3(0.5f, 0.5f, 0.0f), Quaternion.identity);
             Debug.DrawLine(fwd, hit.point, Color.red);
-            FPSInputController.health -= 1;
         }
 
     }

@@ -85,18 +85,17 @@ public class MenuMarine_Parashute : MonoBehaviour
     {
         if (!IsFiring && Time.time > nextFire)
         {
-            // Shots are spaced by currentFire (1.2 s). Each one takes 1 health whatever the ray
-            // hits, and spawns no blood here.
+            // Shots are spaced by currentFire (1.2 s). One whose ray hits the player takes 1
+            // health, and spawns no blood here.
             nextFire = Time.time + currentFire;
             Vector3 fwd = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
 
             if (Physics.Raycast(fwd, this.gameObject.transform.forward, out hit, Mathf.Infinity))
             {
-                if (hit.transform.tag == "Player") { }
+                if (hit.transform.tag == "Player") { FPSInputController.health -= 1; }
             }
 
             Debug.DrawLine(fwd, hit.point, Color.red);
-            FPSInputController.health -= 1;
         }
 
     }
