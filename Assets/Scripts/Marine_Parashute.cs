@@ -13,7 +13,7 @@ public class Marine_Parashute : MonoBehaviour
     private RaycastHit hit;
     private bool OnEarth;
     private float nextFire = 0.01f;
-    private float currentFire = 1.2f;
+    private float fireRate = 1.2f;
     private bool IsFiring;
 
     void Start()
@@ -85,12 +85,12 @@ public class Marine_Parashute : MonoBehaviour
     {
         if (!IsFiring && Time.time > nextFire)
         {
-            // A shot whose ray hits the player costs 1 health, at most once every currentFire (1.2)
+            // A shot whose ray hits the player costs 1 health, at most once every fireRate (1.2)
             // seconds.
-            nextFire = Time.time + currentFire;
-            Vector3 fwd = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
+            nextFire = Time.time + fireRate;
+            Vector3 origin = transform.position;
 
-            if (Physics.Raycast(fwd, this.gameObject.transform.forward, out hit, Mathf.Infinity))
+            if (Physics.Raycast(origin, this.gameObject.transform.forward, out hit, Mathf.Infinity))
             {
                 if (hit.transform.tag == "Player")
                 {
@@ -99,7 +99,7 @@ public class Marine_Parashute : MonoBehaviour
                     FPSInputController.health -= 1;
                 }
             }
-            Debug.DrawLine(fwd, hit.point, Color.red);
+            Debug.DrawLine(origin, hit.point, Color.red);
         }
 
     }

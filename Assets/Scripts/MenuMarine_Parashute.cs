@@ -11,7 +11,7 @@ public class MenuMarine_Parashute : MonoBehaviour
     private RaycastHit hit;
     private bool OnEarth;
     private float nextFire = 0.01f;
-    private float currentFire = 1.2f;
+    private float fireRate = 1.2f;
     private bool IsFiring;
 
     void Start()
@@ -85,17 +85,17 @@ public class MenuMarine_Parashute : MonoBehaviour
     {
         if (!IsFiring && Time.time > nextFire)
         {
-            // Shots are spaced by currentFire (1.2 s). One whose ray hits the player takes 1
+            // Shots are spaced by fireRate (1.2 s). One whose ray hits the player takes 1
             // health, and spawns no blood here.
-            nextFire = Time.time + currentFire;
-            Vector3 fwd = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
+            nextFire = Time.time + fireRate;
+            Vector3 origin = transform.position;
 
-            if (Physics.Raycast(fwd, this.gameObject.transform.forward, out hit, Mathf.Infinity))
+            if (Physics.Raycast(origin, this.gameObject.transform.forward, out hit, Mathf.Infinity))
             {
                 if (hit.transform.tag == "Player") { FPSInputController.health -= 1; }
             }
 
-            Debug.DrawLine(fwd, hit.point, Color.red);
+            Debug.DrawLine(origin, hit.point, Color.red);
         }
 
     }
