@@ -6,7 +6,7 @@ public class HeliCopterMovement : MonoBehaviour
     /// Leg state: 1 flies to target1, 2 flies to target2, and 3 is set in the same frame the object
     /// is destroyed.
     /// </summary>
-    private float number;
+    private float leg;
 
     public Transform target1;
 	public Transform target2;
@@ -19,14 +19,14 @@ public class HeliCopterMovement : MonoBehaviour
    
     void Start ()
 	{
-        number =1;
+        leg =1;
         
     }
     void Update()
     {
         // A waypoint counts as reached under 1 unit. At exactly 1 the helicopter neither moves nor
         // changes leg.
-        if (number == 1)
+        if (leg == 1)
         {
 
             float distance = (target1.position - transform.position).magnitude;
@@ -41,12 +41,12 @@ public class HeliCopterMovement : MonoBehaviour
             if (distance < 1)
             {
 
-                number = 2;
+                leg = 2;
 
 
             }
         }
-        else if (number == 2)
+        else if (leg == 2)
         {
             float distance2 = (target2.position - transform.position).magnitude;
             if (distance2 > 1)
@@ -63,7 +63,7 @@ public class HeliCopterMovement : MonoBehaviour
             if (distance2 < 1)
             {
                 Destroy(gameObject);
-                number = 3;
+                leg = 3;
 
             }
 

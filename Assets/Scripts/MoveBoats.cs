@@ -12,7 +12,7 @@ public class MoveBoats : MonoBehaviour
     /// <summary>
     /// Leg state cycles 1, 2, 3, 4 and back to 1, so the boat patrols the four waypoints forever.
     /// </summary>
-    private float number;
+    private float leg;
 
     public Transform target1;
     public Transform target2;
@@ -22,11 +22,11 @@ public class MoveBoats : MonoBehaviour
 
     void Start()
     {
-        number= 1;
+        leg= 1;
     }
     void Update()
     {
-        if (number == 1)
+        if (leg == 1)
         {
 
             float distance = (target1.position - transform.position).magnitude;
@@ -49,10 +49,10 @@ public class MoveBoats : MonoBehaviour
             }
             if (distance < 1)
             {
-                number = 2;
+                leg = 2;
             }
         }
-        else if (number == 2)
+        else if (leg == 2)
         {
             float distance2 = (target2.position - transform.position).magnitude;
             if (distance2 > 1)
@@ -67,10 +67,10 @@ public class MoveBoats : MonoBehaviour
             }
             if (distance2 < 1)
             {
-                number = 3;
+                leg = 3;
             }
         }
-       else if (number == 3)
+       else if (leg == 3)
         {
             float distance3 = (target3.position - transform.position).magnitude;
             if (distance3 > 1)
@@ -84,11 +84,11 @@ public class MoveBoats : MonoBehaviour
             }
             if (distance3 < 1)
             {
-                number = 4;
+                leg = 4;
             }
         
         }
-        else if (number == 4)
+        else if (leg == 4)
         {
             float distance4 = (target4.position - transform.position).magnitude;
             if (distance4 > 1)
@@ -103,7 +103,7 @@ public class MoveBoats : MonoBehaviour
             if (distance4 < 1)
             {
                 // Reaching target4 starts the loop again at target1.
-                number = 1;
+                leg = 1;
             }
         }
     }
