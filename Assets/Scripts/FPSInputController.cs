@@ -49,7 +49,7 @@ public class FPSInputController : MonoBehaviour
 	public Texture bgMissionComplete;
 	public Texture bgPause;
 	public GameObject enemyScript;
-	public static bool emeniesStartAttack;
+	public static bool enemiesStartAttack;
 	
 	public GUIStyle enemiesStyle;
 	public Texture enemiesBackground;
@@ -74,7 +74,7 @@ public class FPSInputController : MonoBehaviour
 void Start()
 	{
 		nextLevelOccur = false;
-		emeniesStartAttack = false;
+		enemiesStartAttack = false;
 		health = 200;
 		pause = false;
 		game_Over = false;
@@ -137,7 +137,7 @@ void Start()
 					if(btn_GUITexture.HitTest(touch.position) && !game_Over && !level_Complete && !game_pause)
 					{					
 						btn_GUITexture.texture = btn_Textures[1];
-						emeniesStartAttack = true;
+						enemiesStartAttack = true;
 					}
 				}
 				
@@ -400,7 +400,7 @@ void Start()
 	
 	bool IsMobile()
 	{
-		return (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) ? true : false;
+		return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
 	}
 	
 	IEnumerator Game_Complete()
