@@ -242,8 +242,7 @@ public LevelSelection ()
    public virtual void  LevelBackGroundView ()
 	{
 		
-		int num = Main_Menu.missionNumber;
-		switch(num){
+		switch(Main_Menu.missionNumber){
 		case 1:
 			Loader();
 			Application.LoadLevel("M1");
